@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using University_Hub.Models;
+
+namespace University_Hub.Controllers
+{
+    public class AdminController : Controller
+    {
+        DatabaseEntites db = new DatabaseEntites();
+        // GET: Admin
+        public ActionResult Index()
+        {
+            var v = (from a in db.users
+                     select a.Id).Count();
+            ViewBag.v = v;
+
+            var uv = (from a in db.universities
+                     select a.Id).Count();
+            ViewBag.uv = uv;
+
+            return View();
+        }
+        public ActionResult AdminAddUni()
+        {
+            return View();
+        }
+        public ActionResult AdminUpdateUni()
+        {
+            return View();
+        }
+        public ActionResult AdminRemoveUni()
+        {
+            return View();
+        }
+        public ActionResult RemoveUser()
+        {
+            return View();
+        }
+        public ActionResult Uniadded(university u)
+        {
+            db.universities.Add(u);
+            db.SaveChanges();
+            return View("Index");
+        }
+
+        public ActionResult UniUpdated(university u)
+        {
+            var u1 = db.universities.FirstOrDefault(a => a.uniName == u.uniName);
+            if (u1 == null)
+            {
+                return View("Error");
+            }
+            u1.uniName = u.uniName;
+            u1.degree1 = u.degree1;
+            u1.degree2 = u.degree2;
+            u1.degree3 = u.degree3;
+            u1.degree1info = u.degree1info;
+            u1.degree2info = u.degree2info;
+            u1.degree3info = u.degree3info;
+            u1.city = u.city;
+            db.SaveChanges();
+            return View("Index");
+        }
+
+        public ActionResult Removed(university name)
+        {
+            var n = db.universities.FirstOrDefault(a => a.uniName == name.uniName);
+            if (n == null)
+            {
+                return View("error");
+            }
+            db.universities.Remove(n);
+            db.SaveChanges();
+            return View("Index");
+
+        }
+        public ActionResult userRemoved(user us)
+        {
+            var user = db.users.FirstOrDefault(a => a.Id == us.Id);
+            if (user == null)
+            {
+                return View("error");
+            }
+            db.users.Remove(user);
+            db.SaveChanges();
+            return View("Index");
+
+        }
+        public ActionResult viewComments()
+        {
+
+            return View();
+        }
+        public ActionResult comment(user u)
+        {
+            int i = u.Id;
+            var l = db.comments.Where(a => a.Id == i).Select(x => x).ToList();
+            return View(l);
+        }
+        public ActionResult userView(user b)
+        {
+            return View();
+        }
+        public ActionResult delComments()
+        {
+            return View();
+        }
+        public ActionResult dComments(comment c)
+        {
+            var c1 = db.comments.FirstOrDefault(b => b.Id == c.Id);
+            if (c1 == null)
+            {
+                return View("error");
+            }
+            db.comments.Remove(c1);
+            db.SaveChanges();
+            return View("Index");
+        }
+
+    }
+}

@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using University_Hub.Models;
+
+namespace University_Hub.Controllers
+{
+    public class HomeController : Controller
+    {
+        
+        DatabaseEntites db = new DatabaseEntites();
+        public ActionResult Index()
+        {
+            if (Session["user"] == null)
+            {
+                return View("Index");
+            }
+            else
+            {
+                
+                return View("Search");
+            }  
+            
+        }
+        public ActionResult SignUp()
+        {
+            return View();
+        }
+
+        //Login Bund
+
+        public ActionResult Search(user b)
+        {
+            
+                Session["userName"] = b.name;
+
+            var user = db.users.FirstOrDefault(a => a.name == b.name && a.pass == b.pass);
+
+            //check for admin
+          
+           Session["user"] = user;
+            
+            if (b.name=="siteadmin" && b.pass=="ADMIN_PASSWORD") {
+                return RedirectToAction("Index","Admin");
+            } 
+            
+                if (user != null)
+                {
+                    return View();
+                }
+                return View("Error");
+        }
+       
+        // Searching Result page bND
+        public ActionResult Sresult(university u)
+        {
+            var comments=db.comments.ToList();
+            var info=db.users.ToList();
+            ViewBag.ulist = info;
+
+            ViewBag.jamss = comments;
+
+            if (Session["user"] != null) {
+                var uni = db.universities.Where(a => a.uniName == u.uniName || a.city==u.uniName);
+                List<university> list=uni.Select(X => X).ToList();
+                var my=new List<university>();
+                foreach (var item in list)
+                {
+                    if (u.uniName == item.uniName)
+                    {
+                        my.Add(item);
+                        return View(list);
+                    }
+                    else if (u.uniName == item.city)
+                    {
+                        my.Add(item);
+                    }  
+                }
+                    Session["masla"] = my;
+                    return View(list);
+            }
+            else
+            {
+                return View("Index");
+            } 
+            
+           
+           
+        }
+        public ActionResult About()
+        {
+            return View();
+        }
+
+        public ActionResult Contact()
+        {
+            return View();
+        }
+
+
+
+   //SIGN UP     
+         
+        public ActionResult registered(user u)
+        {
+            Uni B = new Uni();
+            u.Id = B.GetId();
+            for (int i = 0; i < Request.Files.Count; i++)
+            {
+                var file = Request.Files[i];
+                var x = file.FileName.Split('.');
+                var ext = x[x.Length - 1];
+                if (x.Length < 2 || ext.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 ||
+                    !MimeMapping.GetMimeMapping(u.Id + "." + ext).StartsWith("image/", StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
+                u.dp = u.Id + "." + ext;
+                file.SaveAs(Server.MapPath("~\\Images\\" + u.dp));
+            }
+
+            string link = "/Images/";
+            u.dp = link + u.dp;
+            db.users.Add(u);
+            db.SaveChanges();
+
+            return View("Index");
+        }
+  
+        public ActionResult AllUni() {
+            
+                if (Session["user"] != null)
+                {
+                    return View(db.universities.ToList());
+                }
+                else
+                {
+                    return View("Index");
+                }  
+            
+           
+        }
+        public ActionResult LogOut()
+        {
+            Session["user"] = null;
+            return RedirectToAction("Index");
+        }
+
+        [HttpPost]
+        public ActionResult puCit()
+        {
+            string temp = (string)Session["userName"];
+            var m = db.users.Where(abv => abv.name == temp).Select(abv => abv.Matric);
+            var j = db.users.Where(a => a.name == temp).Select(a => a.Intermediate);
+
+            foreach(var i in m)
+            {
+                ViewBag.merit = (i * 0.25);
+            }
+
+            foreach (var i in j)
+            {
+                ViewBag.inter =(i *0.45);
+            }
+
+            var uni = Request["option"];
+            var abc = db.universities.FirstOrDefault(a => a.uniName == uni);
+            return View(abc);
+        }
+
+
+        
+            // Comments are Saving
+
+            public ActionResult Savecomments(comment c)
+            {
+                var user = (user)Session["user"];
+                c.userId = user.Id;
+                var uName = Request["uName"];
+                db.comments.Add(c);
+                db.SaveChanges();
+
+                var comments = db.comments.ToList();
+                var info = db.users.ToList();
+                ViewBag.ulist = info;
+
+                ViewBag.jamss = comments;
+                var uni = db.universities.Where(x => x.city.Equals(uName)).Select(x => x).ToList();
+
+                return View("Sresult", uni);
+
+            }
+        
+
+
+
+            public ActionResult userInfo() {
+
+                var user = (user)Session["user"];
+                return View(user);
+            
+            }
+
+        public ActionResult userInfos(string id) {
+    
+            var user = db.users.FirstOrDefault(a => a.name == id);
+            return View("userInfo",user);
+        }
+
+
+       
+    }
+}

@@ -1,0 +1,25 @@
+using System.Linq;
+using System.Web;
+
+namespace University_Hub.Models
+{
+    public class Uni
+    {
+        public int GetId()
+        {
+            var max = db.users.Max(p => p.Id);
+            return max;
+        }
+        public bool addPic(user a)
+        {
+            var result = db.users.Add(a);
+            if (result != null)
+            {
+                db.SaveChanges();
+                return true;
+            }
+            return false;
+        }
+        DatabaseEntites db = new DatabaseEntites();
+    }
+}

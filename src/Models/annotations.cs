@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.ComponentModel.DataAnnotations;
+
+namespace University_Hub.Models
+{
+    public class annotations
+    {
+        
+        public annotations()
+        {
+            this.comments = new HashSet<comment>();
+        }
+
+        public int Id { get; set; }
+
+        [Required(ErrorMessage = "Fill this Field!")]
+        public string name { get; set; }
+        [Required(ErrorMessage = "Fill this Field!")]
+        public string lname { get; set; }
+
+        public string email { get; set; }
+        public string pass { get; set; }
+        public string gender { get; set; }
+        public string contact { get; set; }
+        public string dp { get; set; }
+        public Nullable<int> Matric { get; set; }
+
+        public Nullable<int> Intermediate { get; set; }
+        public virtual ICollection<comment> comments { get; set; }
+    }
+}
