@@ -70,7 +70,7 @@ namespace University_Hub.Controllers
             var n = db.universities.FirstOrDefault(a => a.uniName == name.uniName);
             if (n == null)
             {
-                return View("error");
+                return View("Error");
             }
             db.universities.Remove(n);
             db.SaveChanges();
@@ -82,7 +82,7 @@ namespace University_Hub.Controllers
             var user = db.users.FirstOrDefault(a => a.Id == us.Id);
             if (user == null)
             {
-                return View("error");
+                return View("Error");
             }
             db.users.Remove(user);
             db.SaveChanges();
@@ -97,12 +97,12 @@ namespace University_Hub.Controllers
         public ActionResult comment(user u)
         {
             int i = u.Id;
-            var l = db.comments.Where(a => a.Id == i).Select(x => x).ToList();
+            var l = db.comments.Where(a => a.userId == i).Select(x => x).ToList();
             return View(l);
         }
         public ActionResult userView(user b)
         {
-            return View();
+            return View(db.users.FirstOrDefault(a => a.Id == b.Id));
         }
         public ActionResult delComments()
         {
@@ -113,7 +113,7 @@ namespace University_Hub.Controllers
             var c1 = db.comments.FirstOrDefault(b => b.Id == c.Id);
             if (c1 == null)
             {
-                return View("error");
+                return View("Error");
             }
             db.comments.Remove(c1);
             db.SaveChanges();

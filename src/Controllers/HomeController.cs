@@ -119,7 +119,7 @@ namespace University_Hub.Controllers
                     continue;
                 }
                 u.dp = u.Id + "." + ext;
-                file.SaveAs(Server.MapPath("~\\Images\\" + u.dp));
+                file.SaveAs(Server.MapPath("~/Images/" + u.dp));
             }
 
             string link = "/Images/";

@@ -7,7 +7,7 @@ namespace University_Hub.Models
     {
         public int GetId()
         {
-            var max = db.users.Max(p => p.Id);
+            var max = db.users.Max(p => (int?)p.Id) ?? 0;
             return max;
         }
         public bool addPic(user a)

@@ -1,0 +1,11 @@
+using System.Web.Optimization;
+
+namespace University_Hub
+{
+    public class BundleConfig
+    {
+        public static void RegisterBundles(BundleCollection bundles)
+        {
+        }
+    }
+}

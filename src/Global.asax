@@ -1,0 +1,1 @@
+<%@ Application Inherits="University_Hub.MvcApplication" Language="C#" %>
