@@ -18,9 +18,6 @@ int open_interop(const char *file, const char *vfs, int flags, int ext, sqlite3 
     return rc;
 }
 
-int close_interop(sqlite3 *db) { return sqlite3_close_v2(db); }
-int finalize_interop(sqlite3_stmt *s) { return sqlite3_finalize(s); }
-int reset_interop(sqlite3_stmt *s) { return sqlite3_reset(s); }
 const char *errmsg_interop(sqlite3 *db, int *len) { return sized(sqlite3_errmsg(db), len); }
 const char *column_name_interop(sqlite3_stmt *s, int i, int *len) { return sized(sqlite3_column_name(s, i), len); }
 const char *bind_parameter_name_interop(sqlite3_stmt *s, int i, int *len) { return sized(sqlite3_bind_parameter_name(s, i), len); }
