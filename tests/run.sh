@@ -9,8 +9,9 @@ H=http://127.0.0.1:8080 jar=$(mktemp) pic=$(mktemp --suffix=.png) passed=0 faile
 printf '\x89PNG\r\n\x1a\n%s' $pic > $pic
 curl -s -o /dev/null -m 300 --retry 100 --retry-connrefused --retry-delay 3 $H/Home/About
 go() { p=$1; shift; page=$(curl -s -L -m 300 -b $jar -c $jar $H/$p "${@/#/-F}"); }
-is() { if grep -q -- "$2" <<< "$page"; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $1"; fi; }
-not() { if grep -q -- "$2" <<< "$page"; then failed=$((failed + 1)); echo "FAIL: $1"; else passed=$((passed + 1)); fi; }
+tally() { if [ $1 = 0 ]; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $2"; fi; }
+is() { grep -q -- "$2" <<< "$page"; tally $? "$1"; }
+not() { ! grep -q -- "$2" <<< "$page"; tally $? "$1"; }
 home='action="/Home/Search"' error='<h2>Error</h2>'
 
 go Home/registered name=sara lname=Malik pass=sarapass contact=0311 Matric=1000 Intermediate=1000
