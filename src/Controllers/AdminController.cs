@@ -10,6 +10,10 @@ namespace University_Hub.Controllers
     public class AdminController : Controller
     {
         DatabaseEntites db = new DatabaseEntites();
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            if (!(Session["admin"] is true)) filterContext.Result = RedirectToAction("Index", "Home");
+        }
         // GET: Admin
         public ActionResult Index()
         {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Web;
+using System.Web.Configuration;
+using System.Web.Helpers;
 using System.Web.Mvc;
 using University_Hub.Models;
 
@@ -35,15 +37,14 @@ namespace University_Hub.Controllers
         public ActionResult Search(user b)
         {
             
-                Session["userName"] = b.name;
-
-            var user = db.users.FirstOrDefault(a => a.name == b.name && a.pass == b.pass);
+            var user = db.users.Where(a => a.name == b.name).ToList().FirstOrDefault(a => Crypto.VerifyHashedPassword(a.pass, b.pass ?? ""));
+                Session["userName"] = user?.name;
 
             //check for admin
           
            Session["user"] = user;
-            
-            if (b.name=="siteadmin" && b.pass=="ADMIN_PASSWORD") {
+            Session["admin"] = b.name == WebConfigurationManager.AppSettings["adminName"] && Crypto.VerifyHashedPassword(WebConfigurationManager.AppSettings["adminPass"], b.pass ?? "");
+            if ((bool)Session["admin"]) {
                 return RedirectToAction("Index","Admin");
             } 
             
@@ -108,6 +109,7 @@ namespace University_Hub.Controllers
         {
             Uni B = new Uni();
             u.Id = B.GetId();
+            u.pass = Crypto.HashPassword(u.pass ?? "");
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
@@ -145,7 +147,7 @@ namespace University_Hub.Controllers
         }
         public ActionResult LogOut()
         {
-            Session["user"] = null;
+            Session.Clear();
             return RedirectToAction("Index");
         }
 

@@ -8,7 +8,7 @@ namespace University_Hub.Models
         public int GetId()
         {
             var max = db.users.Max(p => (int?)p.Id) ?? 0;
-            return max;
+            return max + 1;
         }
         public bool addPic(user a)
         {
