@@ -35,7 +35,7 @@ go Home/Sresult uniName=Lahore; is "search by city" 'BSCS: LUMS computing'; not 
 go Home/Sresult uniName=NUST; is "search by name" 'NUST, Islamabad'
 go Home/AllUni; is "all universities" 'name="option" value="LUMS"'
 go Home/puCit option=NUST; is "merit" '<h2>NUST</h2>'; is "matric merit" 'merit: 225'; is "intermediate merit" 'merit: 360'
-go Home/Savecomments description="Good campus" uName=Lahore; is "comment" '<a href="/Home/userInfos/ali">ali</a>: Good campus'
+go Home/Savecomments description="Good campus" city=Lahore; is "comment" '<a href="/Home/userInfos/ali">ali</a>: Good campus'
 go Home/userInfo; is "own profile" 'src="/Images/2.png"'
 go Home/userInfos/sara; is "profile" 'Contact: 0311'
 go Home/About; is "about" '<h2>About'

@@ -17,13 +17,11 @@ namespace University_Hub.Controllers
         // GET: Admin
         public ActionResult Index()
         {
-            var v = (from a in db.users
+            ViewBag.userCount = (from a in db.users
                      select a.Id).Count();
-            ViewBag.v = v;
 
-            var uv = (from a in db.universities
+            ViewBag.uniCount = (from a in db.universities
                      select a.Id).Count();
-            ViewBag.uv = uv;
 
             return View();
         }
@@ -69,9 +67,9 @@ namespace University_Hub.Controllers
             return View("Index");
         }
 
-        public ActionResult Removed(university name)
+        public ActionResult Removed(university u)
         {
-            var n = db.universities.FirstOrDefault(a => a.uniName == name.uniName);
+            var n = db.universities.FirstOrDefault(a => a.uniName == u.uniName);
             if (n == null)
             {
                 return View("Error");

@@ -62,25 +62,25 @@ namespace University_Hub.Controllers
             var info=db.users.ToList();
             ViewBag.ulist = info;
 
-            ViewBag.jamss = comments;
+            ViewBag.comments = comments;
 
             if (Session["user"] != null) {
                 var uni = db.universities.Where(a => a.uniName == u.uniName || a.city==u.uniName);
                 List<university> list=uni.Select(X => X).ToList();
-                var my=new List<university>();
+                var inCity=new List<university>();
                 foreach (var item in list)
                 {
                     if (u.uniName == item.uniName)
                     {
-                        my.Add(item);
+                        inCity.Add(item);
                         return View(list);
                     }
                     else if (u.uniName == item.city)
                     {
-                        my.Add(item);
+                        inCity.Add(item);
                     }  
                 }
-                    Session["masla"] = my;
+                    Session["inCity"] = inCity;
                     return View(list);
             }
             else
@@ -154,23 +154,23 @@ namespace University_Hub.Controllers
         [HttpPost]
         public ActionResult puCit()
         {
-            string temp = (string)Session["userName"];
-            var m = db.users.Where(abv => abv.name == temp).Select(abv => abv.Matric);
-            var j = db.users.Where(a => a.name == temp).Select(a => a.Intermediate);
+            string userName = (string)Session["userName"];
+            var matric = db.users.Where(a => a.name == userName).Select(a => a.Matric);
+            var inter = db.users.Where(a => a.name == userName).Select(a => a.Intermediate);
 
-            foreach(var i in m)
+            foreach(var i in matric)
             {
                 ViewBag.merit = (i * 0.25);
             }
 
-            foreach (var i in j)
+            foreach (var i in inter)
             {
                 ViewBag.inter =(i *0.45);
             }
 
-            var uni = Request["option"];
-            var abc = db.universities.FirstOrDefault(a => a.uniName == uni);
-            return View(abc);
+            var uniName = Request["option"];
+            var uni = db.universities.FirstOrDefault(a => a.uniName == uniName);
+            return View(uni);
         }
 
 
@@ -181,7 +181,7 @@ namespace University_Hub.Controllers
             {
                 var user = (user)Session["user"];
                 c.userId = user.Id;
-                var uName = Request["uName"];
+                var city = Request["city"];
                 db.comments.Add(c);
                 db.SaveChanges();
 
@@ -189,8 +189,8 @@ namespace University_Hub.Controllers
                 var info = db.users.ToList();
                 ViewBag.ulist = info;
 
-                ViewBag.jamss = comments;
-                var uni = db.universities.Where(x => x.city.Equals(uName)).Select(x => x).ToList();
+                ViewBag.comments = comments;
+                var uni = db.universities.Where(x => x.city.Equals(city)).Select(x => x).ToList();
 
                 return View("Sresult", uni);
 
