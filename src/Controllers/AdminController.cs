@@ -98,8 +98,7 @@ namespace University_Hub.Controllers
         }
         public ActionResult comment(user u)
         {
-            int i = u.Id;
-            var l = db.comments.Where(a => a.userId == i).Select(x => x).ToList();
+            var l = db.comments.Where(a => a.userId == u.Id).ToList();
             return View(l);
         }
         public ActionResult userView(user b)

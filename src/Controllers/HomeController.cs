@@ -66,7 +66,7 @@ namespace University_Hub.Controllers
 
             if (Session["user"] != null) {
                 var uni = db.universities.Where(a => a.uniName == u.uniName || a.city==u.uniName);
-                List<university> list=uni.Select(X => X).ToList();
+                List<university> list=uni.ToList();
                 var inCity=new List<university>();
                 foreach (var item in list)
                 {
@@ -107,8 +107,7 @@ namespace University_Hub.Controllers
          
         public ActionResult registered(user u)
         {
-            Uni B = new Uni();
-            u.Id = B.GetId();
+            u.Id = new Uni().GetId();
             u.pass = Crypto.HashPassword(u.pass ?? "");
             for (int i = 0; i < Request.Files.Count; i++)
             {
@@ -124,8 +123,7 @@ namespace University_Hub.Controllers
                 file.SaveAs(Server.MapPath("~/Images/" + u.dp));
             }
 
-            string link = "/Images/";
-            u.dp = link + u.dp;
+            u.dp = "/Images/" + u.dp;
             db.users.Add(u);
             db.SaveChanges();
 
@@ -190,7 +188,7 @@ namespace University_Hub.Controllers
                 ViewBag.ulist = info;
 
                 ViewBag.comments = comments;
-                var uni = db.universities.Where(x => x.city.Equals(city)).Select(x => x).ToList();
+                var uni = db.universities.Where(x => x.city.Equals(city)).ToList();
 
                 return View("Sresult", uni);
 
