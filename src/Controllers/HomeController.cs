@@ -32,7 +32,7 @@ namespace University_Hub.Controllers
             return View();
         }
 
-        //Login Bund
+        //Login
 
         public ActionResult Search(user b)
         {
@@ -55,7 +55,7 @@ namespace University_Hub.Controllers
                 return View("Error");
         }
        
-        // Searching Result page bND
+        // Searching Result page
         public ActionResult Sresult(university u)
         {
             var comments=db.comments.ToList();
